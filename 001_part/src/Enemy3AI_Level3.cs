@@ -1,0 +1,101 @@
+using UnityEngine;
+
+/// <summary>
+/// Runs to target, then holds position facing the player, draining health and firing a single
+/// visible bullet at a time.
+/// </summary>
+public class Enemy3AI_Level3 : MonoBehaviour {
+	
+	public GameObject Player;			//player Gameobject reference 
+	
+	public AnimationClip runAnim;		//Run Animation
+	public AnimationClip fireAnim;		//Fire Attack Animation
+	public AnimationClip dyingAnim;		//Death Animation
+	
+	public Transform target;			//target position
+	public float speed;					//Run speed variable
+	
+	
+	private HealthManager playerHealth;			//reference to Player Health controller
+	
+	public GameObject bullet;					//Bullet Gameobject need to instantiate
+	public GameObject firePoint;				//position where need to Instantiate 
+	private GameObject currentBullet;			//current Instantiate Object
+	private bool isBulletAnimate;				//gate will be true when bullet will animate
+	
+	private bool isStartFiring;					//bool will be true When Fire animation will start
+	private Transform playerPosition;			//copy reference of player position;
+	private float runSpeed = 0.7f;				//run speed 
+	public float healthDFactor = 1.0f;			//damage factor 
+	public float bulletSpeed = 200.0f;			//bullet speed
+	bool isBulletIns = true;
+
+	// Use this for initialization
+	void Start () {
+		playerHealth = Player.GetComponent<HealthManager> () as HealthManager;		//get reference of Player Health controller
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// A dying enemy skips all running, firing and damage.
+		if (animation.IsPlaying (dyingAnim.name)) {			// checking if death animation is playing.
+		    		return;
+		} else {
+			// The collider reflects the previous frame's animation, because it is checked before
+			// CrossFade runs below.
+			if(!animation.IsPlaying(fireAnim.name)){		//if fire animation is not active than Enemy will not make any damage to player. so make collider disable
+			
+				collider.enabled = false;
+			
+			} else {
+			
+				collider.enabled = true;						//if animation play than make the Collider active
+			}
+			
+			// MoveTowards stops exactly on target without overshoot, so this exact check switches
+			// the enemy from running to firing.
+			if (transform.position != target.position) {		//run animation will play when enemy position is not match to target position
+				
+				transform.LookAt (target);
+				animation.CrossFade (runAnim.name);
+				transform.position = Vector3.MoveTowards (transform.position, target.position, runSpeed * Time.deltaTime); //code for run
+			} else {
+				
+				transform.LookAt (Player.transform.position);		//look at player Position
+				animation.CrossFade (fireAnim.name);				//fire Animation
+				// Per-frame drain: with healthDFactor 1.0, two seconds at the target costs the
+				// player 2 health.
+				playerHealth.TakeDamage (Time.deltaTime * healthDFactor);
+				
+				// A new bullet is spawned only after the previous one has been destroyed.
+				if(isBulletIns){
+					// Transform is a reference, so the bullet chases wherever the player currently
+					// is.
+					playerPosition = Player.transform;				//copy the Player position
+					currentBullet = Instantiate (bullet, firePoint.transform.position, firePoint.transform.rotation) as GameObject;		//instantiate bullet so enemy will fire to Player
+					isBulletIns = false;							
+					isBulletAnimate = true;
+				}
+				
+			    if(isBulletAnimate){
+					BulletAnimate();								// Call the method where bullet will animate from fire posioition to player position
+				}
+			}
+		}
+	}
+	
+	void BulletAnimate(){
+		
+		currentBullet.transform.position = Vector3.MoveTowards(currentBullet.transform.position, (playerPosition as Transform).transform.position, bulletSpeed * Time.deltaTime);			//move the bullet from fire point position to Player position 
+		
+		// MoveTowards lands exactly on the player once within one step, so this equality ends each
+		// shot.
+		if(currentBullet.transform.position == Player.transform.position)
+		{
+			Destroy(currentBullet);
+			isBulletIns = true;
+			isBulletAnimate = false;
+		}
+	}
+}
