@@ -119,6 +119,7 @@ public class GameManager : MonoBehaviour
 		rectFire = new Rect(SW - SH * 0.237f, SH - SH * 0.9f, SH * 0.216f, SH * 0.216f);
 		loadResources();
 		isAdsPause = true;
+		bestScore = PlayerPrefs.GetInt("bestScore");
 
 		clockFGMaxWidth = clockFG.width;
 		currentHealth = 100;
@@ -164,8 +165,8 @@ public class GameManager : MonoBehaviour
 
 	public virtual void LateUpdate()
 	{
-		// The flash shows only on the frame a shot was taken. The initial -10 never matches a
-		// frame count, so it starts hidden.
+		// BulletFire lights the flash from OnGUI, after LateUpdate; it is put out on the next frame.
+		// The initial -10 never matches a frame count, so it starts hidden.
 		if (m_LastFrameShot == Time.frameCount)
 			muzzleFlash.enabled = true;
 		else
@@ -425,6 +426,7 @@ public class GameManager : MonoBehaviour
 		    && playerGunBurst > 0 && !GunMachine.animation.isPlaying)
 		{
 			m_LastFrameShot = Time.frameCount;
+			muzzleFlash.enabled = true;
 			AudioSource.PlayClipAtPoint(FireSound, transform.position);
 			audio.PlayOneShot(shellSound, 1);
 			GunMachine.animation.Play("Fire");

@@ -600,9 +600,10 @@ public class GameManagerNew : MonoBehaviour
         if (Time.time > timeReload && countReload >= 0 && playerGunBurst > 0 && !GunMachine.animation.isPlaying)
         {
             totalBulletsFired++;
-            // LateUpdate compares this frame number with Time.frameCount, so the muzzle flash
-            // shows for exactly the frame of the shot.
+            // OnGUI runs after LateUpdate, so the flash is lit here; the next LateUpdate compares
+            // this frame number with Time.frameCount and puts it out.
             m_LastFrameShot = Time.frameCount;
+            muzzleFlash.enabled = true;
             GunMachine.animation.Play("Fire");
             if (playerGunBurst > 0)
             {
@@ -716,14 +717,14 @@ public class GameManagerNew : MonoBehaviour
                 }
             case "Wood":
                 {
-                    Object woodHit = Instantiate(metalEffect, hit.point, base.transform.rotation);
+                    Object woodHit = Instantiate(woodEffect, hit.point, base.transform.rotation);
                     Destroy(woodHit, 1f);
                     base.audio.PlayOneShot(woodSound, 2f);
                     break;
                 }
             case "Concrete":
                 {
-                    Object concreteHit = Instantiate(metalEffect, hit.point, base.transform.rotation);
+                    Object concreteHit = Instantiate(concreteEffect, hit.point, base.transform.rotation);
                     Destroy(concreteHit, 1f);
                     base.audio.PlayOneShot(concreteSound, 2f);
                     break;
@@ -752,7 +753,7 @@ public class GameManagerNew : MonoBehaviour
             isScoreUpdate = true;
             score += Random.Range(150, 500);
         }
-        ((Component)hit.collider).gameObject.GetComponent<EnemyHealth>().isHitByPlayer = true;
+        ((Component)hit.collider).gameObject.GetComponent<EnemyHealthController>().isShootbyPlayer = true;
         // Disabling the collider stops later raycasts from hitting this enemy again, so the kill
         // is counted only once.
         hit.collider.enabled = false;
@@ -770,7 +771,7 @@ public class GameManagerNew : MonoBehaviour
             score += Random.Range(150, 500);
         }
         (((Component)hit.collider).gameObject.animation)["MG_Die_on_belt"].layer = 2;
-        ((Component)hit.collider).gameObject.GetComponent<EnemyHealth>().isHitByPlayer = true;
+        ((Component)hit.collider).gameObject.GetComponent<EnemyHealthController>().isShootbyPlayer = true;
         hit.collider.enabled = false;
         totalEnemies--;
         totalEnemiesKilled++;
@@ -808,7 +809,7 @@ public class GameManagerNew : MonoBehaviour
         }
         (((Component)hit.collider).gameObject.animation)["MRG_Daying_on_belt"].speed = 1f;
         (((Component)hit.collider).gameObject.animation)["MRG_Daying_on_belt"].layer = 4;
-        ((Component)hit.collider).gameObject.GetComponent<EnemyHealth>().isHitByPlayer = true;
+        ((Component)hit.collider).gameObject.GetComponent<EnemyHealthController>().isShootbyPlayer = true;
         hit.collider.enabled = false;
         totalEnemies--;
         totalEnemiesKilled++;
@@ -908,7 +909,7 @@ public class GameManagerNew : MonoBehaviour
             // collider that spawned this bullet. BulletFire returns early while isActionCamera is
             // set, so no new raycast can overwrite "hit" during the flight.
             EnemyDeathBehavior();
-            ((Component)bulletHit.transform).GetComponent<EnemyHealth>().isHitted = true;
+            ((Component)bulletHit.transform).GetComponent<EnemyHealthController>().isShootbyPlayer = true;
         }
     }
 
