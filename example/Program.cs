@@ -34,8 +34,9 @@ public static class Program
                     Input.TouchUp();
                     break;
                 case "hold":
+                    float seconds = Number(words[3]);
                     Input.TouchDown(new Vector2(Number(words[1]), Number(words[2])));
-                    FrameLoop.Run(Number(words[3]));
+                    FrameLoop.Run(seconds);
                     Input.TouchUp();
                     break;
                 case "escape":

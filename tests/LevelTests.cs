@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -192,13 +191,13 @@ public class LevelTests : Play
         Assert.True(enemy.animation.IsPlaying("Fire"));
         var toPlayer = GameObject.Find("Player").transform.position - post;
         Assert.Equal(1f, Vector3.Dot(enemy.transform.forward, toPlayer / toPlayer.magnitude), 3);
-        Assert.Single(Enumerable.Range(0, 10).Where(_ => GameObject.Find("EnemyBullet(Clone)") != null).Take(1));
+        Assert.True(GameObject.Find("EnemyBullet(Clone)"));
         Assert.InRange(health.health, 90f, 99f);
 
         Do("wait 19");
         Assert.True(Gunner.isPlayerDeath);
         Assert.True(GameObject.Find("Player").rigidbody);
-        Assert.Equal(90f, Mathf(Find<Transform>("Main Camera").localEulerAngles.x), 1);
+        Assert.Equal(90f, Tilt(Find<Transform>("Main Camera").localEulerAngles.x), 1);
         Assert.False(Shows("MissionFailed"));
         Do("wait 1.1");
         Assert.True(Shows("MissionFailed") && Shows("MainMenu") && Shows("Replay"));
@@ -206,7 +205,7 @@ public class LevelTests : Play
         Assert.Equal(2, Logged("load scene 2 Level2"));
     }
 
-    static float Mathf(float degrees) => degrees > 180f ? 360f - degrees : degrees;
+    static float Tilt(float degrees) => degrees > 180f ? 360f - degrees : degrees;
 
     [Fact]
     public void EnemyDiesOnceWhenItsHealthRunsOut()

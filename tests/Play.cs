@@ -38,6 +38,7 @@ public abstract class Play
     {
         foreach (var command in commands)
             Program.Execute(command);
+        Assert.DoesNotContain(FrameLoop.log, line => line != null && line.Contains("Exception"));
     }
 
     /// <summary>Whether the last frame drew this text, texture or style.</summary>
