@@ -48,7 +48,7 @@ namespace UnityEngine
         internal static string levelName;
         internal static bool isLoading => pending != null;
 
-        /// <summary>Everything logged so far: scene loads, print, opened addresses, ads, sounds.</summary>
+        /// <summary>Everything logged so far: scene loads, print, opened addresses, ads, sounds, particles.</summary>
         public static readonly List<string> log = new List<string>();
 
         public static void AddScene(int index, string name, Action build) => scenes.Add((index, name, build));
