@@ -78,7 +78,7 @@ public static class Program
             return;
         }
         var collider = target.GetComponent<SphereCollider>();
-        Camera.main.transform.LookAt(collider ? collider.transform.position + collider.transform.rotation * collider.center : target.transform.position);
+        Camera.main.transform.LookAt(collider ? collider.worldCenter : target.transform.position);
     }
 
     static float Number(string word) => float.Parse(word, CultureInfo.InvariantCulture);

@@ -31,7 +31,8 @@ namespace UnityEngine
         public float radius = 0.5f;
         public Vector3 center;
 
-        internal Vector3 worldCenter => transform.position + transform.rotation * center;
+        /// <summary>Where the sphere stands in the world.</summary>
+        public Vector3 worldCenter => transform.position + transform.rotation * center;
     }
 
     public class CharacterController : Collider { }

@@ -113,14 +113,9 @@ namespace UnityEngine
         /// <summary>Clears the engine's state for a test: no scenes, objects, prefs or logs.</summary>
         public static void Reset()
         {
-            foreach (var o in objects.ToList())
-                DestroyNow(o);
+            CloseScene();
             scenes.Clear();
-            invokes.Clear();
-            routines.Clear();
-            destroys.Clear();
             log.Clear();
-            pending = null;
             Time.Reset();
             PlayerPrefs.DeleteAll();
             AudioListener.volume = 1f;
@@ -206,15 +201,21 @@ namespace UnityEngine
             obj.destroyed = true;
         }
 
-        static void LoadPending()
+        /// <summary>Destroys the open scene's objects and drops its pending invokes, coroutines, destroys and load.</summary>
+        static void CloseScene()
         {
-            var scene = pending.Value;
             foreach (var o in objects.ToList())
                 DestroyNow(o);
             invokes.Clear();
             routines.Clear();
             destroys.Clear();
             pending = null;
+        }
+
+        static void LoadPending()
+        {
+            var scene = pending.Value;
+            CloseScene();
             level = scene.index;
             levelName = scene.name;
             Write("load scene " + scene.index + " " + scene.name);
