@@ -32,12 +32,14 @@ public static class Program
                     Input.TouchDown(new Vector2(Number(words[1]), Number(words[2])));
                     FrameLoop.Step();
                     Input.TouchUp();
+                    FrameLoop.Step();
                     break;
                 case "hold":
                     float seconds = Number(words[3]);
                     Input.TouchDown(new Vector2(Number(words[1]), Number(words[2])));
                     FrameLoop.Run(seconds);
                     Input.TouchUp();
+                    FrameLoop.Step();
                     break;
                 case "escape":
                     Input.PressKey(KeyCode.Escape);

@@ -18,7 +18,7 @@ public class EndlessTests : Play
         Assert.Equal(GameObject.Find("E_RG Top Position_1").transform.position, GameObject.Find("TopEnemy(Clone)").transform.position);
 
         var enemy = GameObject.Find("Enemy1(Clone)");
-        Do("aim Enemy1(Clone)", Fire, "wait 2.45");
+        Do("aim Enemy1(Clone)", Fire, "wait 2.43");
         Assert.True(enemy);
         Do("wait 0.05");
         Assert.False(enemy);

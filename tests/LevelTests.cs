@@ -37,14 +37,17 @@ public class LevelTests : Play
     {
         Start("2");
         var flash = Find<Renderer>("MuzzleFlash");
-        Do("aim Metal", Fire);
+        Do("aim Metal");
+        Input.TouchDown(new Vector2(1180, 580));
+        FrameLoop.Step();
         Assert.Equal(1, Gunner.totalBulletsFired);
         Assert.True(flash.enabled);
-        Do("wait 0.05");
+        Input.TouchUp();
+        FrameLoop.Step();
         Assert.False(flash.enabled);
 
         Do(HoldFire + " 1");
-        Assert.Equal(8, Gunner.totalBulletsFired);
+        Assert.Equal(7, Gunner.totalBulletsFired);
         Do(HoldFire + " 0.5");
         Assert.Equal(10, Gunner.totalBulletsFired);
         Assert.Equal(1, Logged("sound Reload"));
@@ -171,8 +174,9 @@ public class LevelTests : Play
         Assert.Equal(2, Logged("load scene 2 Level2"));
         Assert.False(Shows("PauseDialog"));
 
-        Do("escape", MainMenu);
+        Do("escape", MainMenu, "tap 1100 370");
         Assert.Equal(0, Application.loadedLevel);
+        Assert.True(Shows("Select Battlefield"));
     }
 
     [Fact]
