@@ -69,6 +69,12 @@ public class EndlessTests : Play
         Assert.Equal(2, Logged("load scene -1 Endless"));
         Do(Pause, Menu);
         Assert.Equal(0, Application.loadedLevel);
+
+        Fresh();
+        PlayerPrefs.SetString("SoundOn", "False");
+        Open("Endless");
+        Do(Pause, Resume, "wait 0.1");
+        Assert.Equal(0f, AudioListener.volume);
     }
 
     [Fact]

@@ -108,6 +108,13 @@ public class LevelTests : Play
             Assert.Equal(1, Logged("sound " + surface));
             Do("wait 0.2");
         }
+
+        var heli = new GameObject("Heli") { tag = "HeliStandingEnemy" };
+        heli.AddComponent<SphereCollider>().transform.position = new Vector3(0f, 1f, -20f);
+        Do("aim Heli", Fire);
+        Assert.False(GameObject.Find("ActionBullet(Clone)"));
+        Do("wait 4");
+        Assert.True(heli);
     }
 
     [Fact]
@@ -217,6 +224,7 @@ public class LevelTests : Play
         Start("2");
         Do("wait 3");
         var enemy = Find<EnemyHealthController>("MarineRocket2");
+        enemy.animation["MRG_Daying_on_belt"].speed = 2f;
         int killed = EnemyHealthController.totalEnemiesKilled;
         enemy.isShootbyPlayer = true;
         Do("wait 0.05");
@@ -234,8 +242,16 @@ public class LevelTests : Play
         Do("wait 4.8");
         Assert.Equal(killed + 1, EnemyHealthController.totalEnemiesKilled);
         Assert.True(enemy);
+        Assert.False(enemy.animation.isPlaying);
+        Assert.False(enemy.collider.enabled);
         Do("wait 0.2");
         Assert.False(enemy);
+
+        var rifle = Find<EnemyHealthController>("MarineRifle0");
+        rifle.animation["Daying_on_belt"].speed = 2f;
+        rifle.DeathAnimation();
+        Do("wait 4");
+        Assert.False(rifle.animation.isPlaying || rifle.collider.enabled);
     }
 
     [Fact]

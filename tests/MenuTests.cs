@@ -24,6 +24,10 @@ public class MenuTests : Play
         Assert.True(Shows("Select Battlefield"));
         Assert.False(Shows("Play"));
         Assert.True(AudioListener.pause);
+
+        Do(Ground, Mission1, "wait 0.1");
+        Open("Menu");
+        Assert.Equal(1, Logged("ad banner YOUR_ADMOB_BANNER_UNIT_ID loaded (Banner, Bottom)"));
     }
 
     [Fact]

@@ -18,6 +18,7 @@ public abstract class Play
         MenuController.isModeSelection = MenuController.isLevelSelection = false;
         MenuController.pageNo = 1;
         typeof(MenuController).GetField("IsMenuAd", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+        MenuController.bannerView = null;
         GameManagerNew.isSnipper = GameManager.isSnipper = RocketSoldierAI.isRocketFire = false;
         Scenes.Register();
     }

@@ -29,6 +29,7 @@ public class Enemy2AI_Level3 : MonoBehaviour {
 	public float healthDFactor = 1.0f;			//damage factor 
 	public float bulletSpeed = 200.0f;			//bullet speed
 	bool isBulletIns = true;
+	bool isDying;				//true once the death animation has started
 
 	// Use this for initialization
 	void Start () {
@@ -38,7 +39,11 @@ public class Enemy2AI_Level3 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Once dying, this enemy never moves, fires or deals damage again.
-		if (animation.IsPlaying (dyingAnim.name)) {		// checking if death animation is playing.
+		// isDying latches the death, so the enemy stays down after the death clip has ended.
+		if (isDying || animation.IsPlaying (dyingAnim.name)) {		// checking if death animation is playing.
+			if (!isDying)
+				Destroy (currentBullet);			// a bullet still in flight goes with the dying enemy
+			isDying = true;
 		    		return;
 		} else {
 			// The collider follows last frame's animation state, read before this frame's

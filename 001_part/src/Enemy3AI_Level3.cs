@@ -29,6 +29,7 @@ public class Enemy3AI_Level3 : MonoBehaviour {
 	public float healthDFactor = 1.0f;			//damage factor 
 	public float bulletSpeed = 200.0f;			//bullet speed
 	bool isBulletIns = true;
+	bool isDying;				//true once the death animation has started
 
 	// Use this for initialization
 	void Start () {
@@ -39,7 +40,11 @@ public class Enemy3AI_Level3 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// A dying enemy skips all running, firing and damage.
-		if (animation.IsPlaying (dyingAnim.name)) {			// checking if death animation is playing.
+		// isDying latches the death, so the enemy stays down after the death clip has ended.
+		if (isDying || animation.IsPlaying (dyingAnim.name)) {			// checking if death animation is playing.
+			if (!isDying)
+				Destroy (currentBullet);			// a bullet still in flight goes with the dying enemy
+			isDying = true;
 		    		return;
 		} else {
 			// The collider reflects the previous frame's animation, because it is checked before

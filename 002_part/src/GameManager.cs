@@ -294,7 +294,7 @@ public class GameManager : MonoBehaviour
 		GUI.DrawTexture(new Rect(SW * 0.15f, SH * 0.4f, SH * 0.3f, SH * 0.15f), texMenu);
 		if (GUI.Button(new Rect(SW * 0.15f, SH * 0.4f, SH * 0.3f, SH * 0.15f), string.Empty, guiSkin.customStyles[0]))
 		{
-			AudioListener.volume = 1f;
+			AudioListener.volume = PlayerPrefs.GetString("SoundOn") == "False" ? 0 : 1;
 
 			audio.PlayOneShot(buttonClick, 2);
 			StartCoroutine(Load());
@@ -307,14 +307,15 @@ public class GameManager : MonoBehaviour
 			audio.PlayOneShot(buttonClick, 2);
 			isPause = false;
 			isAdsPause = true;
-			AudioListener.volume = 1f;
+			AudioListener.volume = PlayerPrefs.GetString("SoundOn") == "False" ? 0 : 1;
+			heliAudio.SetActive(PlayerPrefs.GetString("SoundOn") == "True");
 
 		}
 
 		GUI.DrawTexture(new Rect(SW * 0.65f, SH * 0.4f, SH * 0.3f, SH * 0.15f), texRestart);
 		if (GUI.Button(new Rect(SW * 0.65f, SH * 0.4f, SH * 0.3f, SH * 0.15f), string.Empty, guiSkin.customStyles[0]))
 		{
-			AudioListener.volume = 1f;
+			AudioListener.volume = PlayerPrefs.GetString("SoundOn") == "False" ? 0 : 1;
 
 			audio.PlayOneShot(buttonClick, 2);
 			StartCoroutine(Load());
@@ -391,15 +392,16 @@ public class GameManager : MonoBehaviour
 			{
 				if (rectFire.Contains(Input.GetTouch(fingerIndex).position) && Input.touchCount > 0)
 				{
-
+					isFireButtonTexture = true;
 					BulletFire();
 					PlayerPrefs.SetInt("isFire", 1);
 					PlayerPrefs.SetInt("FirstFire", 1);
 				}
 			}
-			if (!isFireButtonTexture)
+			// The pressed, larger texture shows while a touch holds the button.
+			if (isFireButtonTexture)
 			{
-				isFireButtonTexture = true;
+				isFireButtonTexture = false;
 				GUI.DrawTexture(new Rect(SW - SH * 0.237f - 5, SH * 0.7f - 5, SH * 0.236f, SH * 0.236f), texFire);
 			}
 			else
@@ -499,14 +501,14 @@ public class GameManager : MonoBehaviour
 			}
 			else if (hitTag == "Wood")
 			{
-				GameObject decal = (GameObject)Instantiate(metalEffect, hit.point, transform.rotation);
+				GameObject decal = (GameObject)Instantiate(woodEffect, hit.point, transform.rotation);
 				Destroy(decal, 1);
 				audio.PlayOneShot(woodSound, 2);
 
 			}
 			else if (hitTag == "Concrete")
 			{
-				GameObject decal = (GameObject)Instantiate(metalEffect, hit.point, transform.rotation);
+				GameObject decal = (GameObject)Instantiate(concreteEffect, hit.point, transform.rotation);
 				Destroy(decal, 1);
 				audio.PlayOneShot(concreteSound, 2);
 			}

@@ -559,6 +559,7 @@ public class GameManagerNew : MonoBehaviour
             {
                 if (rectFire.Contains(Input.GetTouch(i).position) && Input.touchCount > 0)
                 {
+                    isFireButtonTexture = true;
                     BulletFire();
                     PlayerPrefs.SetInt("isFire", 1);
                     PlayerPrefs.SetInt("FirstFire", 1);
@@ -568,11 +569,11 @@ public class GameManagerNew : MonoBehaviour
                     PlayerPrefs.SetInt("isFire", 0);
                 }
             }
-            // The pressed, larger fire texture is drawn only on the first pass. After that the
-            // normal size is always used.
-            if (!isFireButtonTexture)
+            // The pressed, larger fire texture is drawn while a touch holds the button, else the
+            // normal size.
+            if (isFireButtonTexture)
             {
-                isFireButtonTexture = true;
+                isFireButtonTexture = false;
                 GUI.DrawTexture(new Rect(SW - SH * 0.237f - 5f, SH * 0.7f - 5f, SH * 0.236f, SH * 0.236f), texFire);
             }
             else
@@ -661,8 +662,9 @@ public class GameManagerNew : MonoBehaviour
         base.audio.PlayOneShot(shellSound, 1f);
         // The slow-motion bullet starts only for enemy tags, only when the selected weapon index
         // is not 7, and only when no bullet object exists. That keeps at most one action bullet
-        // alive at a time.
-        if (((Component)bulletHit.collider).tag.Contains("Enemy") && PlayerPrefs.GetInt("selectedWeapon", 0) != 7 && !isActionCamera && !currentBullet)
+        // alive at a time. A helicopter enemy gets it only on its killing fifth hit, as the bullet's
+        // arrival removes the enemy.
+        if (((Component)bulletHit.collider).tag.Contains("Enemy") && (!((Component)bulletHit.collider).tag.StartsWith("Heli") || heliEnemyHealth == 4) && PlayerPrefs.GetInt("selectedWeapon", 0) != 7 && !isActionCamera && !currentBullet)
         {
             currentBullet = (GameObject)Instantiate(ActionBullet, ((Component)firePos).transform.position, ((Component)firePos).transform.rotation);
             isActionCamera = true;

@@ -70,8 +70,9 @@ public class MenuController : MonoBehaviour {
 		// The normal and hover rects must exist before OnGUI copies them in HoverControl. They are
 		// computed only once, so a later change in screen size is not picked up.
 		ButtonSizeSetting ();
-		// A new banner is created on every Start, including reloads of the menu scene.
-		loadAdmobBanner();
+		// The banner is created once; it stays up across reloads of the menu scene.
+		if(bannerView == null)
+			loadAdmobBanner();
 		
 	}
 		    
