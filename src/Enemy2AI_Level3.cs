@@ -33,7 +33,7 @@ public class Enemy2AI_Level3 : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		playerHealth = Player.GetComponent<HealthManager> () as HealthManager;	//get reference of Player Health Controller
+		playerHealth = Player.GetComponent<HealthManager> ();	//get reference of Player Health Controller
 	}
 	
 	// Update is called once per frame
@@ -92,7 +92,7 @@ public class Enemy2AI_Level3 : MonoBehaviour {
 	
 	void BulletAnimate(){
 	
-		currentBullet.transform.position = Vector3.MoveTowards(currentBullet.transform.position, (playerPosition as Transform).transform.position, bulletSpeed * Time.deltaTime); 	//move the bullet from fire point position to Player position 
+		currentBullet.transform.position = Vector3.MoveTowards(currentBullet.transform.position, playerPosition.transform.position, bulletSpeed * Time.deltaTime); 	//move the bullet from fire point position to Player position 
 	
 		// Exact equality holds once the bullet lands within one step of the player, at 200 units
 		// per second.

@@ -146,142 +146,142 @@ public class GUIController : MonoBehaviour
 		void ButtonSizeSetting ()
 		{
 				pauseDialogue = new Rect (
-			(float)Screen.width * 0.2f,
-			(float)Screen.height * 0.05f,
-			(float)Screen.width * 0.6f,
-			(float)Screen.width * 0.52f
+			Screen.width * 0.2f,
+			Screen.height * 0.05f,
+			Screen.width * 0.6f,
+			Screen.width * 0.52f
 				);
 				missionCompDialogue = new Rect (
-			(float)Screen.width * 0.14f,
-			(float)Screen.height * 0.05f,
-			(float)Screen.width * 0.7f,
-			(float)Screen.width * 0.52f
+			Screen.width * 0.14f,
+			Screen.height * 0.05f,
+			Screen.width * 0.7f,
+			Screen.width * 0.52f
 				);
 				missionFailDialogue = new Rect (
-			(float)Screen.width * 0.2f,
-			(float)Screen.height * 0.05f,
-			(float)Screen.width * 0.6f,
-			(float)Screen.width * 0.52f
+			Screen.width * 0.2f,
+			Screen.height * 0.05f,
+			Screen.width * 0.6f,
+			Screen.width * 0.52f
 				);
 				PauseRectNormal = new Rect (
-			(float)Screen.width * 0.9f,
-			(float)Screen.height * 0.02f,
-			(float)Screen.width * 0.09f,
-			(float)Screen.width * 0.09f
+			Screen.width * 0.9f,
+			Screen.height * 0.02f,
+			Screen.width * 0.09f,
+			Screen.width * 0.09f
 				);
 				PauseRectHover = new Rect (
-			(float)Screen.width * 0.89f,
-			(float)Screen.height * 0.01f,
-			(float)Screen.width * 0.1f,
-			(float)Screen.width * 0.1f
+			Screen.width * 0.89f,
+			Screen.height * 0.01f,
+			Screen.width * 0.1f,
+			Screen.width * 0.1f
 				);
 				CameraRectNormal = new Rect (
-			(float)Screen.width * 0.4f,
-			(float)Screen.height * 0.33f,
-			(float)Screen.width * 0.2f,
-			(float)Screen.height * 0.14f
+			Screen.width * 0.4f,
+			Screen.height * 0.33f,
+			Screen.width * 0.2f,
+			Screen.height * 0.14f
 				);
 				CameraRectHover = new Rect (
-			(float)Screen.width * 0.4f,
-			(float)Screen.height * 0.32f,
-			(float)Screen.width * 0.2f,
-			(float)Screen.height * 0.14f
+			Screen.width * 0.4f,
+			Screen.height * 0.32f,
+			Screen.width * 0.2f,
+			Screen.height * 0.14f
 				);
 				ResumeRectNormal = new Rect (
-			(float)Screen.width * 0.4f,
-			(float)Screen.height * 0.33f,
-			(float)Screen.width * 0.2f,
-			(float)Screen.width * 0.08f
+			Screen.width * 0.4f,
+			Screen.height * 0.33f,
+			Screen.width * 0.2f,
+			Screen.width * 0.08f
 				);
 				ResumeRectHover = new Rect (
-			(float)Screen.width * 0.39f,
-			(float)Screen.height * 0.32f,
-			(float)Screen.width * 0.21f,
-			(float)Screen.width * 0.09f
+			Screen.width * 0.39f,
+			Screen.height * 0.32f,
+			Screen.width * 0.21f,
+			Screen.width * 0.09f
 				);
 				ReplayRectNormal = new Rect (
-			(float)Screen.width * 0.4f,
-			(float)Screen.height * 0.50f,
-			(float)Screen.width * 0.2f,
-			(float)Screen.width * 0.08f
+			Screen.width * 0.4f,
+			Screen.height * 0.50f,
+			Screen.width * 0.2f,
+			Screen.width * 0.08f
 				);
 				ReplayRectHover = new Rect (
-			(float)Screen.width * 0.39f,
-			(float)Screen.height * 0.49f,
-			(float)Screen.width * 0.21f,
-			(float)Screen.width * 0.09f
+			Screen.width * 0.39f,
+			Screen.height * 0.49f,
+			Screen.width * 0.21f,
+			Screen.width * 0.09f
 				);
 				MainRectNormal = new Rect (
-			(float)Screen.width * 0.4f,
-			(float)Screen.height * 0.67f,
-			(float)Screen.width * 0.2f,
-			(float)Screen.width * 0.08f
+			Screen.width * 0.4f,
+			Screen.height * 0.67f,
+			Screen.width * 0.2f,
+			Screen.width * 0.08f
 				);
 				MainRectHover = new Rect (
-			(float)Screen.width * 0.39f,
-			(float)Screen.height * 0.66f,
-			(float)Screen.width * 0.21f,
-			(float)Screen.width * 0.09f
+			Screen.width * 0.39f,
+			Screen.height * 0.66f,
+			Screen.width * 0.21f,
+			Screen.width * 0.09f
 				);
 				replayRectMCNormal = new Rect (
-			(float)Screen.width * 0.18f,
-			(float)Screen.height * 0.66f,
-			(float)Screen.width * 0.2f,
-			(float)Screen.width * 0.08f
+			Screen.width * 0.18f,
+			Screen.height * 0.66f,
+			Screen.width * 0.2f,
+			Screen.width * 0.08f
 				);
 				replayRectMCHover = new Rect (
-			(float)Screen.width * 0.17f,
-			(float)Screen.height * 0.65f,
-			(float)Screen.width * 0.21f,
-			(float)Screen.width * 0.09f
+			Screen.width * 0.17f,
+			Screen.height * 0.65f,
+			Screen.width * 0.21f,
+			Screen.width * 0.09f
 				);
 				mainRectMCNormal = new Rect (
-			(float)Screen.width * 0.385f,
-			(float)Screen.height * 0.66f,
-			(float)Screen.width * 0.2f,
-			(float)Screen.width * 0.08f
+			Screen.width * 0.385f,
+			Screen.height * 0.66f,
+			Screen.width * 0.2f,
+			Screen.width * 0.08f
 				);
 				mainRectMCHover = new Rect (
-			(float)Screen.width * 0.375f,
-			(float)Screen.height * 0.65f,
-			(float)Screen.width * 0.21f,
-			(float)Screen.width * 0.09f
+			Screen.width * 0.375f,
+			Screen.height * 0.65f,
+			Screen.width * 0.21f,
+			Screen.width * 0.09f
 				);
 				nextRectMCNormal = new Rect (
-			(float)Screen.width * 0.59f,
-			(float)Screen.height * 0.66f,
-			(float)Screen.width * 0.20f,
-			(float)Screen.width * 0.08f
+			Screen.width * 0.59f,
+			Screen.height * 0.66f,
+			Screen.width * 0.20f,
+			Screen.width * 0.08f
 				);
 				nextRectMCHover = new Rect (
-			(float)Screen.width * 0.58f,
-			(float)Screen.height * 0.65f,
-			(float)Screen.width * 0.21f,
-			(float)Screen.width * 0.09f
+			Screen.width * 0.58f,
+			Screen.height * 0.65f,
+			Screen.width * 0.21f,
+			Screen.width * 0.09f
 				);
 				ReplayRectNormalGO = new Rect (
-			(float)Screen.width * 0.4f,
-			(float)Screen.height * 0.37f,
-			(float)Screen.width * 0.2f,
-			(float)Screen.width * 0.08f
+			Screen.width * 0.4f,
+			Screen.height * 0.37f,
+			Screen.width * 0.2f,
+			Screen.width * 0.08f
 				);
 				ReplayRectHoverGO = new Rect (
-			(float)Screen.width * 0.39f,
-			(float)Screen.height * 0.36f,
-			(float)Screen.width * 0.21f,
-			(float)Screen.width * 0.09f
+			Screen.width * 0.39f,
+			Screen.height * 0.36f,
+			Screen.width * 0.21f,
+			Screen.width * 0.09f
 				);
 				MainRectNormalGO = new Rect (
-			(float)Screen.width * 0.4f,
-			(float)Screen.height * 0.58f,
-			(float)Screen.width * 0.2f,
-			(float)Screen.width * 0.08f
+			Screen.width * 0.4f,
+			Screen.height * 0.58f,
+			Screen.width * 0.2f,
+			Screen.width * 0.08f
 				);
 				MainRectHoverGO = new Rect (
-			(float)Screen.width * 0.39f,
-			(float)Screen.height * 0.57f,
-			(float)Screen.width * 0.21f,
-			(float)Screen.width * 0.09f
+			Screen.width * 0.39f,
+			Screen.height * 0.57f,
+			Screen.width * 0.21f,
+			Screen.width * 0.09f
 				);
 		}
 		
@@ -389,7 +389,7 @@ public class GUIController : MonoBehaviour
 						Time.timeScale = 1;
 						// Reloads by scene name, unlike the other dialogs, which reload by build
 						// index.
-						Application.LoadLevel (Application.loadedLevelName.ToString ());
+						Application.LoadLevel (Application.loadedLevelName);
 				}
 		}
 		
@@ -429,7 +429,7 @@ public class GUIController : MonoBehaviour
 				GUI.Label (new Rect (Screen.width * 0.52f, Screen.height * 0.32f, Screen.width * 0.3f, Screen.width * 0.2f), "Enemies Killed: " + enemyKilled, fontStyle);
 				GUI.Label (new Rect (Screen.width * 0.23f, Screen.height * 0.45f, Screen.width * 0.3f, Screen.width * 0.2f), "Accuray: " + accuracy.ToString ("F1") + "%", fontStyle);
 				GUI.Label (new Rect (Screen.width * 0.52f, Screen.height * 0.45f, Screen.width * 0.3f, Screen.width * 0.2f), "Time: " + time, fontStyle);
-				GUI.Label (new Rect (Screen.width * 0.23f, Screen.height * 0.58f, Screen.width * 0.3f, Screen.width * 0.2f), "Score: " + currentScore * (int)bonus, fontStyle);
+				GUI.Label (new Rect (Screen.width * 0.23f, Screen.height * 0.58f, Screen.width * 0.3f, Screen.width * 0.2f), "Score: " + currentScore * bonus, fontStyle);
 				GUI.Label (new Rect (Screen.width * 0.52f, Screen.height * 0.58f, Screen.width * 0.3f, Screen.width * 0.2f), "Best: " + bestScore, fontStyle);
 				if (GUI.Button (replayRectMC, string.Empty, ButtonSkin.customStyles [8])) {
 						isLevelComplete = false;

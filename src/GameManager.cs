@@ -337,14 +337,14 @@ public class GameManager : MonoBehaviour
 		// 1080 gives btnHealthWidth 358, and 100/100 * 358 / 1.23 is about 291 px.
 		if (MAX_HEALTH == INITIAL_HEALTH)
 		{
-			width = ((float)currentHealth / (float)100) * (float)btnHealthWidth / 1.23f;
+			width = (currentHealth / 100) * btnHealthWidth / 1.23f;
 		}
 		else
 		{
 			// Any other MAX_HEALTH value, which is static and reset to 1000 in Start, becomes the
 			// current health. A value of zero or less sends OnGUI into the game-over path.
 			currentHealth = MAX_HEALTH;
-			width = ((float)currentHealth / (float)1000) * (float)btnHealthWidth / 1.23f;
+			width = (currentHealth / 1000) * btnHealthWidth / 1.23f;
 		}
 		// This is handled before the pause/death return below. It cannot toggle while a reload is
 		// pending.

@@ -462,7 +462,7 @@ public class GameManagerNew : MonoBehaviour
         GUI.skin = guiSkin;
         if (currentHealth > 0f && !isSnipper && !isActionCamera)
         {
-            GUI.DrawTexture(new Rect(SW / 2f - ((float)targetPointer.width / 3.7f), SH / 2f - ((float)targetPointer.height / 3.4f), targetPointer.width / 2, targetPointer.height / 2), targetPointer);
+            GUI.DrawTexture(new Rect(SW / 2f - targetPointer.width / 3.7f, SH / 2f - targetPointer.height / 3.4f, targetPointer.width / 2, targetPointer.height / 2), targetPointer);
         }
         if (!isPause && currentHealth > 0f)
         {
@@ -591,7 +591,7 @@ public class GameManagerNew : MonoBehaviour
     {
         // While the bullet camera is active, or when the gun has an Animator component, firing is
         // blocked entirely. The dry-fire sound below is skipped too.
-        if (isActionCamera || (bool)GunMachine.GetComponent<Animator>())
+        if (isActionCamera || GunMachine.GetComponent<Animator>())
         {
             return;
         }
@@ -651,7 +651,7 @@ public class GameManagerNew : MonoBehaviour
         // This copy goes to AnimateActionCamera and EnemyDeathBehavior as the bullet's target
         // point and transform.
         bulletHit = hit;
-        if (((Component)hit.collider).tag.Contains("Enemy"))
+        if (hit.collider.tag.Contains("Enemy"))
         {
             AudioSource.PlayClipAtPoint(FireSoundJet, base.transform.position);
         }
@@ -664,16 +664,16 @@ public class GameManagerNew : MonoBehaviour
         // is not 7, and only when no bullet object exists. That keeps at most one action bullet
         // alive at a time. A helicopter enemy gets it only on its killing fifth hit, as the bullet's
         // arrival removes the enemy.
-        if (((Component)bulletHit.collider).tag.Contains("Enemy") && (!((Component)bulletHit.collider).tag.StartsWith("Heli") || heliEnemyHealth == 4) && PlayerPrefs.GetInt("selectedWeapon", 0) != 7 && !isActionCamera && !currentBullet)
+        if (bulletHit.collider.tag.Contains("Enemy") && (!bulletHit.collider.tag.StartsWith("Heli") || heliEnemyHealth == 4) && PlayerPrefs.GetInt("selectedWeapon", 0) != 7 && !isActionCamera && !currentBullet)
         {
-            currentBullet = (GameObject)Instantiate(ActionBullet, ((Component)firePos).transform.position, ((Component)firePos).transform.rotation);
+            currentBullet = (GameObject)Instantiate(ActionBullet, firePos.transform.position, firePos.transform.rotation);
             isActionCamera = true;
         }
-        if ((bool)BulletSign)
+        if (BulletSign)
         {
             Instantiate(BulletSign, hit.point, Quaternion.identity);
         }
-        switch (((Component)hit.collider).tag)
+        switch (hit.collider.tag)
         {
             case "Enemy1":
                 {
@@ -750,12 +750,12 @@ public class GameManagerNew : MonoBehaviour
         Destroy(fireEffect, 0.25f);
         // Score is awarded only if the death animation is not already playing, so a body already
         // dying gives no points. The enemy count still drops for every call.
-        if (!((Component)hit.collider).animation.IsPlaying("Daying_on_belt"))
+        if (!hit.collider.animation.IsPlaying("Daying_on_belt"))
         {
             isScoreUpdate = true;
             score += Random.Range(150, 500);
         }
-        ((Component)hit.collider).gameObject.GetComponent<EnemyHealthController>().isShootbyPlayer = true;
+        hit.collider.gameObject.GetComponent<EnemyHealthController>().isShootbyPlayer = true;
         // Disabling the collider stops later raycasts from hitting this enemy again, so the kill
         // is counted only once.
         hit.collider.enabled = false;
@@ -767,13 +767,13 @@ public class GameManagerNew : MonoBehaviour
     {
         fireEffect = Instantiate(prefebFireEffect, hit.point, base.transform.rotation);
         Destroy(fireEffect, 0.25f);
-        if (!((Component)hit.collider).animation.IsPlaying("MG_Die_on_belt"))
+        if (!hit.collider.animation.IsPlaying("MG_Die_on_belt"))
         {
             isScoreUpdate = true;
             score += Random.Range(150, 500);
         }
-        (((Component)hit.collider).gameObject.animation)["MG_Die_on_belt"].layer = 2;
-        ((Component)hit.collider).gameObject.GetComponent<EnemyHealthController>().isShootbyPlayer = true;
+        hit.collider.gameObject.animation["MG_Die_on_belt"].layer = 2;
+        hit.collider.gameObject.GetComponent<EnemyHealthController>().isShootbyPlayer = true;
         hit.collider.enabled = false;
         totalEnemies--;
         totalEnemiesKilled++;
@@ -783,18 +783,18 @@ public class GameManagerNew : MonoBehaviour
     {
         fireEffect = Instantiate(prefebFireEffect, hit.point, base.transform.rotation);
         Destroy(fireEffect, 0.25f);
-        if (!((Component)hit.collider).animation.IsPlaying("Daying_squat"))
+        if (!hit.collider.animation.IsPlaying("Daying_squat"))
         {
             isScoreUpdate = true;
             PlayeHitSound();
             score += Random.Range(150, 500);
         }
-        (((Component)hit.collider).gameObject.animation)["Daying_squat"].speed = 1f;
-        (((Component)hit.collider).gameObject.animation)["Daying_squat"].layer = 3;
-        ((Component)hit.collider).gameObject.animation.Play("Daying_squat");
+        hit.collider.gameObject.animation["Daying_squat"].speed = 1f;
+        hit.collider.gameObject.animation["Daying_squat"].layer = 3;
+        hit.collider.gameObject.animation.Play("Daying_squat");
         // The object is destroyed after the death animation has time to play. Any later access to
         // it must be guarded.
-        Object.Destroy(((Component)hit.collider).gameObject, 1.5f);
+        Object.Destroy(hit.collider.gameObject, 1.5f);
         hit.collider.enabled = false;
         totalEnemies--;
         totalEnemiesKilled++;
@@ -804,14 +804,14 @@ public class GameManagerNew : MonoBehaviour
     {
         fireEffect = Instantiate(prefebFireEffect, hit.point, base.transform.rotation);
         Destroy(fireEffect, 0.25f);
-        if (!((Component)hit.collider).animation.IsPlaying("MRG_Daying_on_belt"))
+        if (!hit.collider.animation.IsPlaying("MRG_Daying_on_belt"))
         {
             isScoreUpdate = true;
             score += Random.Range(150, 500);
         }
-        (((Component)hit.collider).gameObject.animation)["MRG_Daying_on_belt"].speed = 1f;
-        (((Component)hit.collider).gameObject.animation)["MRG_Daying_on_belt"].layer = 4;
-        ((Component)hit.collider).gameObject.GetComponent<EnemyHealthController>().isShootbyPlayer = true;
+        hit.collider.gameObject.animation["MRG_Daying_on_belt"].speed = 1f;
+        hit.collider.gameObject.animation["MRG_Daying_on_belt"].layer = 4;
+        hit.collider.gameObject.GetComponent<EnemyHealthController>().isShootbyPlayer = true;
         hit.collider.enabled = false;
         totalEnemies--;
         totalEnemiesKilled++;
@@ -821,16 +821,16 @@ public class GameManagerNew : MonoBehaviour
     {
         fireEffect = Instantiate(prefebFireEffect, hit.point, base.transform.rotation);
         Destroy(fireEffect, 0.25f);
-        if (!((Component)hit.collider).animation.IsPlaying("Daying_on_back"))
+        if (!hit.collider.animation.IsPlaying("Daying_on_back"))
         {
             isScoreUpdate = true;
             PlayeHitSound();
             score += Random.Range(150, 500);
         }
-        (((Component)hit.collider).gameObject.animation)["Daying_on_back"].speed = 0.7f;
-        (((Component)hit.collider).gameObject.animation)["Daying_on_back"].layer = 3;
-        ((Component)hit.collider).gameObject.animation.Play("Daying_on_back");
-        Object.Destroy(((Component)hit.collider).gameObject, 1.5f);
+        hit.collider.gameObject.animation["Daying_on_back"].speed = 0.7f;
+        hit.collider.gameObject.animation["Daying_on_back"].layer = 3;
+        hit.collider.gameObject.animation.Play("Daying_on_back");
+        Object.Destroy(hit.collider.gameObject, 1.5f);
         hit.collider.enabled = false;
         totalEnemies--;
         totalEnemiesKilled++;
@@ -845,15 +845,15 @@ public class GameManagerNew : MonoBehaviour
         heliEnemyHealth++;
         if (heliEnemyHealth == 5)
         {
-            if (!((Component)hit.collider).animation.IsPlaying("Daying_on_belt"))
+            if (!hit.collider.animation.IsPlaying("Daying_on_belt"))
             {
                 isScoreUpdate = true;
                 score += Random.Range(150, 500);
                 PlayeHitSound();
             }
-            (((Component)hit.collider).gameObject.animation)["Daying_on_belt"].layer = 2;
-            ((Component)hit.collider).gameObject.animation.Play("Daying_on_belt");
-            Object.Destroy(((Component)hit.collider).gameObject, 2.5f);
+            hit.collider.gameObject.animation["Daying_on_belt"].layer = 2;
+            hit.collider.gameObject.animation.Play("Daying_on_belt");
+            Object.Destroy(hit.collider.gameObject, 2.5f);
             hit.collider.enabled = false;
             totalEnemies--;
             totalEnemiesKilled++;
@@ -869,16 +869,16 @@ public class GameManagerNew : MonoBehaviour
         heliEnemyHealth++;
         if (heliEnemyHealth == 5)
         {
-            if (!((Component)hit.collider).animation.IsPlaying("Daying_squat"))
+            if (!hit.collider.animation.IsPlaying("Daying_squat"))
             {
                 isScoreUpdate = true;
                 PlayeHitSound();
                 score += Random.Range(150, 500);
             }
-            (((Component)hit.collider).gameObject.animation)["Daying_squat"].speed = 0.7f;
-            (((Component)hit.collider).gameObject.animation)["Daying_squat"].layer = 3;
-            ((Component)hit.collider).gameObject.animation.Play("Daying_squat");
-            Object.Destroy(((Component)hit.collider).gameObject, 1.5f);
+            hit.collider.gameObject.animation["Daying_squat"].speed = 0.7f;
+            hit.collider.gameObject.animation["Daying_squat"].layer = 3;
+            hit.collider.gameObject.animation.Play("Daying_squat");
+            Object.Destroy(hit.collider.gameObject, 1.5f);
             hit.collider.enabled = false;
             totalEnemies--;
             totalEnemiesKilled++;
@@ -911,7 +911,7 @@ public class GameManagerNew : MonoBehaviour
             // collider that spawned this bullet. BulletFire returns early while isActionCamera is
             // set, so no new raycast can overwrite "hit" during the flight.
             EnemyDeathBehavior();
-            ((Component)bulletHit.transform).GetComponent<EnemyHealthController>().isShootbyPlayer = true;
+            bulletHit.transform.GetComponent<EnemyHealthController>().isShootbyPlayer = true;
         }
     }
 
@@ -920,38 +920,38 @@ public class GameManagerNew : MonoBehaviour
         PlayeHitSound();
         // These branches match tags by substring. An "Enemy1" test also matches any tag that
         // contains "Enemy1".
-        if (((Component)hit.collider).tag.Contains("Enemy1"))
+        if (hit.collider.tag.Contains("Enemy1"))
         {
-            ((Component)hit.collider).gameObject.animation.Play("Daying_on_belt");
+            hit.collider.gameObject.animation.Play("Daying_on_belt");
         }
-        else if (((Component)hit.collider).tag.Contains("EnemyMarine"))
+        else if (hit.collider.tag.Contains("EnemyMarine"))
         {
-            ((Component)hit.collider).gameObject.animation.Play("MG_Die_on_belt");
+            hit.collider.gameObject.animation.Play("MG_Die_on_belt");
         }
-        else if (((Component)hit.collider).tag.Contains("Enemy3"))
+        else if (hit.collider.tag.Contains("Enemy3"))
         {
-            ((Component)hit.collider).gameObject.animation.Play("MRG_Daying_on_belt");
+            hit.collider.gameObject.animation.Play("MRG_Daying_on_belt");
         }
         // Level prefabs provide either bloodEffect or bloodEffectL3. The first one that is set
         // wins.
-        if ((bool)bloodEffect)
+        if (bloodEffect)
         {
-            Instantiate(bloodEffect, bulletHit.point, ((Component)firePos).transform.rotation);
+            Instantiate(bloodEffect, bulletHit.point, firePos.transform.rotation);
         }
-        else if ((bool)bloodEffectL3)
+        else if (bloodEffectL3)
         {
-            Instantiate(bloodEffectL3, bulletHit.point, ((Component)firePos).transform.rotation);
+            Instantiate(bloodEffectL3, bulletHit.point, firePos.transform.rotation);
         }
         isActionCamera = false;
-        if ((bool)currentBullet)
+        if (currentBullet)
         {
             // The bullet is kept for one second after impact, so the camera that follows it does
             // not cut away right away.
             Destroy(currentBullet, 1f);
         }
-        if (((Component)hit.collider).tag.Contains("Enemy"))
+        if (hit.collider.tag.Contains("Enemy"))
         {
-            Object.Destroy(((Component)hit.collider).gameObject, 2.5f);
+            Object.Destroy(hit.collider.gameObject, 2.5f);
         }
     }
 
