@@ -38,11 +38,11 @@ public class EnemySpawner : MonoBehaviour
 	{
 		// GameObject.Find returns null when no active object has this name, and reading transform
 		// then throws.
-		enemyIns1 = (GameObject)UnityEngine.Object.Instantiate(this.enemy1, GameObject.Find("Enemy_Origin_pt").transform.position, Quaternion.identity);
-		enemyIns2 = (GameObject)UnityEngine.Object.Instantiate(this.enemy2, GameObject.Find("Enemy_Origin_pt").transform.position, Quaternion.identity);
-		enemyIns3 = (GameObject)UnityEngine.Object.Instantiate(this.enemy3, GameObject.Find("Enemy_Origin_pt").transform.position, Quaternion.identity);
-		enemyIns4 = (GameObject)UnityEngine.Object.Instantiate(this.enemy4, GameObject.Find("Enemy_Origin_pt").transform.position, Quaternion.identity);
-		enemyIns5 = (GameObject)UnityEngine.Object.Instantiate(this.enemy5, GameObject.Find("Enemy_Origin_pt").transform.position, Quaternion.identity);
+		enemyIns1 = (GameObject)Instantiate(enemy1, GameObject.Find("Enemy_Origin_pt").transform.position, Quaternion.identity);
+		enemyIns2 = (GameObject)Instantiate(enemy2, GameObject.Find("Enemy_Origin_pt").transform.position, Quaternion.identity);
+		enemyIns3 = (GameObject)Instantiate(enemy3, GameObject.Find("Enemy_Origin_pt").transform.position, Quaternion.identity);
+		enemyIns4 = (GameObject)Instantiate(enemy4, GameObject.Find("Enemy_Origin_pt").transform.position, Quaternion.identity);
+		enemyIns5 = (GameObject)Instantiate(enemy5, GameObject.Find("Enemy_Origin_pt").transform.position, Quaternion.identity);
 		Invoke("TopEnemyInvoke", 3f);
 	}
 
@@ -53,23 +53,23 @@ public class EnemySpawner : MonoBehaviour
 		// its enemy is destroyed.
 		if (enemyIns1 == null)
 		{
-			enemyIns1 = (GameObject)UnityEngine.Object.Instantiate(this.enemy1, GameObject.Find("Enemy_Origin_pt").transform.position, Quaternion.identity);
+			enemyIns1 = (GameObject)Instantiate(enemy1, GameObject.Find("Enemy_Origin_pt").transform.position, Quaternion.identity);
 		}
 		if (enemyIns2 == null)
 		{
-			enemyIns2 = (GameObject)UnityEngine.Object.Instantiate(this.enemy2, GameObject.Find("Enemy_Origin_pt").transform.position, Quaternion.identity);
+			enemyIns2 = (GameObject)Instantiate(enemy2, GameObject.Find("Enemy_Origin_pt").transform.position, Quaternion.identity);
 		}
 		if (enemyIns3 == null)
 		{
-			enemyIns3 = (GameObject)UnityEngine.Object.Instantiate(this.enemy3, GameObject.Find("Enemy_Origin_pt").transform.position, Quaternion.identity);
+			enemyIns3 = (GameObject)Instantiate(enemy3, GameObject.Find("Enemy_Origin_pt").transform.position, Quaternion.identity);
 		}
 		if (enemyIns4 == null)
 		{
-			enemyIns4 = (GameObject)UnityEngine.Object.Instantiate(this.enemy4, GameObject.Find("Enemy_Origin_pt").transform.position, Quaternion.identity);
+			enemyIns4 = (GameObject)Instantiate(enemy4, GameObject.Find("Enemy_Origin_pt").transform.position, Quaternion.identity);
 		}
 		if (enemyIns5 == null)
 		{
-			enemyIns5 = (GameObject)UnityEngine.Object.Instantiate(this.enemy5, GameObject.Find("Enemy_Origin_pt").transform.position, Quaternion.identity);
+			enemyIns5 = (GameObject)Instantiate(enemy5, GameObject.Find("Enemy_Origin_pt").transform.position, Quaternion.identity);
 		}
 		if (enemyInsTop == null && startInsTopEnemy)
 		{
@@ -82,7 +82,7 @@ public class EnemySpawner : MonoBehaviour
 
 	public virtual void TopEnemyInvoke()
 	{
-		enemyInsTop = (GameObject)UnityEngine.Object.Instantiate(this.top_enemy, GameObject.Find("E_RG Top Position_1").transform.position, Quaternion.identity);
+		enemyInsTop = (GameObject)Instantiate(top_enemy, GameObject.Find("E_RG Top Position_1").transform.position, Quaternion.identity);
 		// Arms the respawn check in Update only once a top enemy exists, which keeps Update from
 		// scheduling one before the first 3-second spawn.
 		startInsTopEnemy = true;
@@ -90,7 +90,7 @@ public class EnemySpawner : MonoBehaviour
 
 	public virtual void TopEnemyInstantiate()
 	{
-		enemyInsTop = (GameObject)UnityEngine.Object.Instantiate(this.top_enemy, GameObject.Find("Enemy_Origin_pt6").transform.position, Quaternion.identity);
+		enemyInsTop = (GameObject)Instantiate(top_enemy, GameObject.Find("Enemy_Origin_pt6").transform.position, Quaternion.identity);
 	}
 
 	public virtual void Main()

@@ -392,11 +392,11 @@ public class GameManagerNew : MonoBehaviour
             transform.root.gameObject.AddComponent<Rigidbody>();
             if (Random.Range(0, 2) == 0)
             {
-                base.transform.localEulerAngles -= base.transform.right * 90f;
+                transform.localEulerAngles -= transform.right * 90f;
             }
             else
             {
-                base.transform.localEulerAngles += base.transform.right * 90f;
+                transform.localEulerAngles += transform.right * 90f;
             }
             // This changes gravity globally, for every rigidbody in the scene, until something
             // resets it.
@@ -439,13 +439,13 @@ public class GameManagerNew : MonoBehaviour
         GUI.DrawTexture(new Rect(SW * 0.2f, SH * 0.4f, SH * 0.3f, SH * 0.15f), texMenu);
         if (GUI.Button(new Rect(SW * 0.2f, SH * 0.4f, SH * 0.3f, SH * 0.15f), string.Empty, guiSkin.customStyles[0]))
         {
-            base.audio.PlayOneShot(buttonClick, 2f);
+            audio.PlayOneShot(buttonClick, 2f);
             Application.LoadLevel("Menu");
         }
         GUI.DrawTexture(new Rect(SW * 0.6f, SH * 0.4f, SH * 0.3f, SH * 0.15f), texRestart);
         if (GUI.Button(new Rect(SW * 0.6f, SH * 0.4f, SH * 0.3f, SH * 0.15f), string.Empty, guiSkin.customStyles[0]))
         {
-            base.audio.PlayOneShot(buttonClick, 2f);
+            audio.PlayOneShot(buttonClick, 2f);
             Application.LoadLevel(Application.loadedLevelName);
         }
     }
@@ -487,7 +487,7 @@ public class GameManagerNew : MonoBehaviour
         if (GUI.Button(new Rect(SW * 0.15f, SH * 0.4f, SH * 0.3f, SH * 0.15f), string.Empty, guiSkin.customStyles[0]))
         {
             AudioListener.volume = 1f;
-            base.audio.PlayOneShot(buttonClick, 2f);
+            audio.PlayOneShot(buttonClick, 2f);
             HeyzapAds.start("YOUR_HEYZAP_PUBLISHER_ID", HeyzapAds.FLAG_NO_OPTIONS);
             HZInterstitialAd.show(string.Empty);
             Application.LoadLevel(0);
@@ -495,7 +495,7 @@ public class GameManagerNew : MonoBehaviour
         GUI.DrawTexture(new Rect(SW * 0.4f, SH * 0.4f, SH * 0.3f, SH * 0.15f), texResume);
         if (GUI.Button(new Rect(SW * 0.4f, SH * 0.4f, SH * 0.3f, SH * 0.15f), string.Empty, guiSkin.customStyles[0]))
         {
-            base.audio.PlayOneShot(buttonClick, 2f);
+            audio.PlayOneShot(buttonClick, 2f);
             isPause = false;
             AudioListener.volume = 1f;
         }
@@ -503,7 +503,7 @@ public class GameManagerNew : MonoBehaviour
         if (GUI.Button(new Rect(SW * 0.65f, SH * 0.4f, SH * 0.3f, SH * 0.15f), string.Empty, guiSkin.customStyles[0]))
         {
             AudioListener.volume = 1f;
-            base.audio.PlayOneShot(buttonClick, 2f);
+            audio.PlayOneShot(buttonClick, 2f);
             Application.LoadLevel(Application.loadedLevelName);
         }
     }
@@ -528,13 +528,13 @@ public class GameManagerNew : MonoBehaviour
         {
             // A field of view of 10 is the scope zoom and 35 is the normal view. This is applied
             // every GUI pass, so it overrides any other change to the FOV.
-            base.camera.fieldOfView = 10f;
+            camera.fieldOfView = 10f;
             GUI.DrawTexture(new Rect(0f, 0f, SW, SH), texsnipperPointer, ScaleMode.StretchToFill);
             GUI.DrawTexture(new Rect(SW - SH * 0.146f, SH * 0.401f, SH * 0.128f, SH * 0.128f), texSnipper);
         }
         else
         {
-            base.camera.fieldOfView = 35f;
+            camera.fieldOfView = 35f;
         }
         if (Application.platform == RuntimePlatform.WindowsEditor)
         {
@@ -622,13 +622,13 @@ public class GameManagerNew : MonoBehaviour
         if (playerGunBurst <= 0 && Time.time > DFireTime)
         {
             DFireTime = Time.time + 1f;
-            AudioSource.PlayClipAtPoint(playerBurstSound, base.transform.position);
+            AudioSource.PlayClipAtPoint(playerBurstSound, transform.position);
         }
     }
 
     private void ReloadWeapon()
     {
-        AudioSource.PlayClipAtPoint(ReloadSound, base.transform.position);
+        AudioSource.PlayClipAtPoint(ReloadSound, transform.position);
         GunMachine.animation.Play("Reload");
         // The 4-second reload blocks both firing and zoom toggling, since both check timeReload.
         timeReload = Time.time + 4f;
@@ -653,13 +653,13 @@ public class GameManagerNew : MonoBehaviour
         bulletHit = hit;
         if (hit.collider.tag.Contains("Enemy"))
         {
-            AudioSource.PlayClipAtPoint(FireSoundJet, base.transform.position);
+            AudioSource.PlayClipAtPoint(FireSoundJet, transform.position);
         }
         else
         {
-            AudioSource.PlayClipAtPoint(FireSound, base.transform.position);
+            AudioSource.PlayClipAtPoint(FireSound, transform.position);
         }
-        base.audio.PlayOneShot(shellSound, 1f);
+        audio.PlayOneShot(shellSound, 1f);
         // The slow-motion bullet starts only for enemy tags, only when the selected weapon index
         // is not 7, and only when no bullet object exists. That keeps at most one action bullet
         // alive at a time. A helicopter enemy gets it only on its killing fifth hit, as the bullet's
@@ -712,30 +712,30 @@ public class GameManagerNew : MonoBehaviour
                 }
             case "Metal":
                 {
-                    Object metalHit = Instantiate(metalEffect, hit.point, base.transform.rotation);
+                    Object metalHit = Instantiate(metalEffect, hit.point, transform.rotation);
                     Destroy(metalHit, 1f);
-                    base.audio.PlayOneShot(metalSound, 2f);
+                    audio.PlayOneShot(metalSound, 2f);
                     break;
                 }
             case "Wood":
                 {
-                    Object woodHit = Instantiate(woodEffect, hit.point, base.transform.rotation);
+                    Object woodHit = Instantiate(woodEffect, hit.point, transform.rotation);
                     Destroy(woodHit, 1f);
-                    base.audio.PlayOneShot(woodSound, 2f);
+                    audio.PlayOneShot(woodSound, 2f);
                     break;
                 }
             case "Concrete":
                 {
-                    Object concreteHit = Instantiate(concreteEffect, hit.point, base.transform.rotation);
+                    Object concreteHit = Instantiate(concreteEffect, hit.point, transform.rotation);
                     Destroy(concreteHit, 1f);
-                    base.audio.PlayOneShot(concreteSound, 2f);
+                    audio.PlayOneShot(concreteSound, 2f);
                     break;
                 }
             case "Water":
                 {
-                    Object waterHit = Instantiate(waterEffect, hit.point, base.transform.rotation);
+                    Object waterHit = Instantiate(waterEffect, hit.point, transform.rotation);
                     Destroy(waterHit, 1f);
-                    base.audio.PlayOneShot(waterSound, 5f);
+                    audio.PlayOneShot(waterSound, 5f);
                     break;
                 }
             default:
@@ -746,7 +746,7 @@ public class GameManagerNew : MonoBehaviour
 
     private void HitEnemy1()
     {
-        fireEffect = Instantiate(prefebFireEffect, hit.point, base.transform.rotation);
+        fireEffect = Instantiate(prefebFireEffect, hit.point, transform.rotation);
         Destroy(fireEffect, 0.25f);
         // Score is awarded only if the death animation is not already playing, so a body already
         // dying gives no points. The enemy count still drops for every call.
@@ -765,7 +765,7 @@ public class GameManagerNew : MonoBehaviour
 
     private void HitEnemyMarine()
     {
-        fireEffect = Instantiate(prefebFireEffect, hit.point, base.transform.rotation);
+        fireEffect = Instantiate(prefebFireEffect, hit.point, transform.rotation);
         Destroy(fireEffect, 0.25f);
         if (!hit.collider.animation.IsPlaying("MG_Die_on_belt"))
         {
@@ -781,7 +781,7 @@ public class GameManagerNew : MonoBehaviour
 
     private void HitEnemy2()
     {
-        fireEffect = Instantiate(prefebFireEffect, hit.point, base.transform.rotation);
+        fireEffect = Instantiate(prefebFireEffect, hit.point, transform.rotation);
         Destroy(fireEffect, 0.25f);
         if (!hit.collider.animation.IsPlaying("Daying_squat"))
         {
@@ -794,7 +794,7 @@ public class GameManagerNew : MonoBehaviour
         hit.collider.gameObject.animation.Play("Daying_squat");
         // The object is destroyed after the death animation has time to play. Any later access to
         // it must be guarded.
-        Object.Destroy(hit.collider.gameObject, 1.5f);
+        Destroy(hit.collider.gameObject, 1.5f);
         hit.collider.enabled = false;
         totalEnemies--;
         totalEnemiesKilled++;
@@ -802,7 +802,7 @@ public class GameManagerNew : MonoBehaviour
 
     private void HitEnemy3()
     {
-        fireEffect = Instantiate(prefebFireEffect, hit.point, base.transform.rotation);
+        fireEffect = Instantiate(prefebFireEffect, hit.point, transform.rotation);
         Destroy(fireEffect, 0.25f);
         if (!hit.collider.animation.IsPlaying("MRG_Daying_on_belt"))
         {
@@ -819,7 +819,7 @@ public class GameManagerNew : MonoBehaviour
 
     private void HitTopEnemy()
     {
-        fireEffect = Instantiate(prefebFireEffect, hit.point, base.transform.rotation);
+        fireEffect = Instantiate(prefebFireEffect, hit.point, transform.rotation);
         Destroy(fireEffect, 0.25f);
         if (!hit.collider.animation.IsPlaying("Daying_on_back"))
         {
@@ -830,7 +830,7 @@ public class GameManagerNew : MonoBehaviour
         hit.collider.gameObject.animation["Daying_on_back"].speed = 0.7f;
         hit.collider.gameObject.animation["Daying_on_back"].layer = 3;
         hit.collider.gameObject.animation.Play("Daying_on_back");
-        Object.Destroy(hit.collider.gameObject, 1.5f);
+        Destroy(hit.collider.gameObject, 1.5f);
         hit.collider.enabled = false;
         totalEnemies--;
         totalEnemiesKilled++;
@@ -838,7 +838,7 @@ public class GameManagerNew : MonoBehaviour
 
     private void HeliStandingEnemy()
     {
-        fireEffect = Instantiate(prefebFireEffect, hit.point, base.transform.rotation);
+        fireEffect = Instantiate(prefebFireEffect, hit.point, transform.rotation);
         Destroy(fireEffect, 0.25f);
         // Helicopter enemies die on the fifth hit. heliEnemyHealth is one counter shared by all of
         // them, so hits on different helicopter enemies add up together.
@@ -853,7 +853,7 @@ public class GameManagerNew : MonoBehaviour
             }
             hit.collider.gameObject.animation["Daying_on_belt"].layer = 2;
             hit.collider.gameObject.animation.Play("Daying_on_belt");
-            Object.Destroy(hit.collider.gameObject, 2.5f);
+            Destroy(hit.collider.gameObject, 2.5f);
             hit.collider.enabled = false;
             totalEnemies--;
             totalEnemiesKilled++;
@@ -864,7 +864,7 @@ public class GameManagerNew : MonoBehaviour
 
     private void HeliSittingEnemy()
     {
-        fireEffect = Instantiate(prefebFireEffect, hit.point, base.transform.rotation);
+        fireEffect = Instantiate(prefebFireEffect, hit.point, transform.rotation);
         Destroy(fireEffect, 0.25f);
         heliEnemyHealth++;
         if (heliEnemyHealth == 5)
@@ -878,7 +878,7 @@ public class GameManagerNew : MonoBehaviour
             hit.collider.gameObject.animation["Daying_squat"].speed = 0.7f;
             hit.collider.gameObject.animation["Daying_squat"].layer = 3;
             hit.collider.gameObject.animation.Play("Daying_squat");
-            Object.Destroy(hit.collider.gameObject, 1.5f);
+            Destroy(hit.collider.gameObject, 1.5f);
             hit.collider.enabled = false;
             totalEnemies--;
             totalEnemiesKilled++;
@@ -891,12 +891,12 @@ public class GameManagerNew : MonoBehaviour
         // For an int, Random.Range excludes the maximum, so the index always stays within the
         // array, 0..5.
         int soundIndex = Random.Range(0, deathSounds.Length);
-        base.audio.PlayOneShot(deathSounds[soundIndex], 1f);
+        audio.PlayOneShot(deathSounds[soundIndex], 1f);
     }
 
     private void PlayerGotHit()
     {
-        base.audio.PlayOneShot(playerGotHit, 5f);
+        audio.PlayOneShot(playerGotHit, 5f);
     }
 
     private void AnimateActionCamera()
@@ -951,13 +951,13 @@ public class GameManagerNew : MonoBehaviour
         }
         if (hit.collider.tag.Contains("Enemy"))
         {
-            Object.Destroy(hit.collider.gameObject, 2.5f);
+            Destroy(hit.collider.gameObject, 2.5f);
         }
     }
 
     private void PlayerBloodSplatter()
     {
-        Instantiate(bloodEffect, base.transform.position, Quaternion.identity);
+        Instantiate(bloodEffect, transform.position, Quaternion.identity);
     }
 
     private IEnumerator PlayerDeathWait()
