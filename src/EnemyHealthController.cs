@@ -31,8 +31,7 @@ public class EnemyHealthController : MonoBehaviour {
 	/// <summary>
 	/// Static, so every enemy adds to one shared count that outlives scene loads.
 	/// </summary>
-	public static int totalEnemiesKilled	//total enemies kill variable
-		; 
+	public static int totalEnemiesKilled;	//total enemies kill variable
 	private GUIController guiController;
 
 	// Use this for initialization

@@ -30,10 +30,6 @@ public class EnemySpawner : MonoBehaviour
 
 	public bool startInsTopEnemy;
 
-	public EnemySpawner()
-	{
-	}
-
 	public virtual void Start()
 	{
 		// GameObject.Find returns null when no active object has this name, and reading transform
@@ -48,7 +44,6 @@ public class EnemySpawner : MonoBehaviour
 
 	public virtual void Update()
 	{
-		int num = UnityEngine.Random.Range(0, 5);
 		// Unity's == reports a destroyed GameObject as null, so each slot refills the frame after
 		// its enemy is destroyed.
 		if (enemyIns1 == null)
@@ -91,9 +86,5 @@ public class EnemySpawner : MonoBehaviour
 	public virtual void TopEnemyInstantiate()
 	{
 		enemyInsTop = (GameObject)Instantiate(top_enemy, GameObject.Find("Enemy_Origin_pt6").transform.position, Quaternion.identity);
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -1,7 +1,5 @@
-using System;
 using System.Collections;
 using UnityEngine;
-using System.Text;
 
 /// <summary>
 /// Runs the gunner's side of a level: firing and reloads, hit handling and scoring, screen shake
@@ -133,7 +131,7 @@ public class GameManager : MonoBehaviour
 		guiSkin.customStyles[1].fontSize = (int)(SH * 0.052f);
 		guiSkin.customStyles[2].fontSize = (int)(SW * 0.02f);
 		isPause = false;
-		MAX_HEALTH = 1000;
+		MAX_HEALTH = INITIAL_HEALTH;
 
 		// Any value other than "False", including a missing key, counts as sound on and is written
 		// back as "True".
@@ -344,7 +342,7 @@ public class GameManager : MonoBehaviour
 			// Any other MAX_HEALTH value, which is static and reset to 1000 in Start, becomes the
 			// current health. A value of zero or less sends OnGUI into the game-over path.
 			currentHealth = MAX_HEALTH;
-			width = (currentHealth / 1000) * btnHealthWidth / 1.23f;
+			width = (currentHealth / INITIAL_HEALTH) * btnHealthWidth / 1.23f;
 		}
 		// This is handled before the pause/death return below. It cannot toggle while a reload is
 		// pending.
@@ -703,7 +701,7 @@ public class GameManager : MonoBehaviour
 	{
 		// The upper bound is exclusive for ints, so i is 0 to 4 and each of the five clips has a 1
 		// in 5 chance.
-		int i = UnityEngine.Random.Range(0, 5);
+		int i = Random.Range(0, 5);
 		if (i == 0)
 			audio.PlayOneShot(hit1EnemyDownSound, 1);
 		else if (i == 1)

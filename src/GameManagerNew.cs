@@ -329,7 +329,7 @@ public class GameManagerNew : MonoBehaviour
         guiSkin.customStyles[1].fontSize = 15;
         guiSkin.customStyles[2].fontSize = 15;
         isPause = false;
-        MAX_HEALTH = 1000f;
+        MAX_HEALTH = INITIAL_HEALTH;
         // Any stored value other than "False", including a missing key, counts as sound on and is
         // written back as "True".
         if (PlayerPrefs.GetString("SoundOn") == "False")
