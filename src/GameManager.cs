@@ -19,7 +19,7 @@ public class GameManager : MonoBehaviour
 	Vector2 touchDeltaPosition;
 	int playerGunBurst = 10;
 	int timeReload;
-	int DFireTime;
+	int dryFireTime;
 	int countReload = 90;
 	int INITIAL_HEALTH = 1000;
 	public int[] enemyPower;
@@ -444,11 +444,11 @@ public class GameManager : MonoBehaviour
 		// With no rounds left, the empty sound plays at most about once per second while the
 		// button is held.
 		if (playerGunBurst <= 0 &&
-		    !(Time.time <= DFireTime))
+		    !(Time.time <= dryFireTime))
 		{
 			// Truncated to whole seconds. At 12.7 s the next sound is allowed after 13 s, so the
 			// gap can be shorter than one second.
-			DFireTime = (int)Time.time + 1;
+			dryFireTime = (int)Time.time + 1;
 			AudioSource.PlayClipAtPoint(playerBurstSound, transform.position);
 		}
 	}

@@ -41,7 +41,7 @@ public class GameManagerNew : MonoBehaviour
 
     public float timeReload;
 
-    private float DFireTime;
+    private float dryFireTime;
 
     public int[] enemyPower;
 
@@ -618,10 +618,10 @@ public class GameManagerNew : MonoBehaviour
             }
             OnColliderHit();
         }
-        // Dry-fire click while the magazine is empty. DFireTime limits it to one sound per second.
-        if (playerGunBurst <= 0 && Time.time > DFireTime)
+        // Dry-fire click while the magazine is empty. dryFireTime limits it to one sound per second.
+        if (playerGunBurst <= 0 && Time.time > dryFireTime)
         {
-            DFireTime = Time.time + 1f;
+            dryFireTime = Time.time + 1f;
             AudioSource.PlayClipAtPoint(playerBurstSound, transform.position);
         }
     }
